@@ -1,0 +1,12 @@
+using CarShop.Data;
+
+namespace CarShop.Repository
+{
+    public interface IBrandRepository : IRepository<Brand>
+    {
+        /// <summary>
+        /// Adds a brand with the given name and returns an integer result.
+        /// </summary>
+        int Add(string name);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Linq;
+
+namespace CarShop.Repository
+{
+    public interface IRepository<T> where T: class
+    {//metode opstiu tipa
+        T GetOne(int id);
+        /// <summary>
+        /// Returns a query rather than a loaded list; each enumeration runs again.
+        /// </summary>
+        IQueryable<T> GetAll();
+    }
+}
