@@ -1,0 +1,8 @@
+namespace CarShop.Data
+{
+    public class Brand
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+    }
+}
