@@ -3,8 +3,12 @@ using Microsoft.EntityFrameworkCore;
 
 namespace CarShop.Repository
 {
-    public class CarRepository : Repository<Car>, ICarRepository
+    public partial class CarRepository : Repository<Car>, ICarRepository
     {
+        public CarRepository(DbContext ctx) : base(ctx)
+        {
+        }
+
         public void ChangePrice(int id, int newprice)
         {
             var car = GetOne(id);

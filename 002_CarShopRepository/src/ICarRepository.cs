@@ -2,7 +2,7 @@ using CarShop.Data;
 
 namespace CarShop.Repository
 {
-    public interface ICarRepository : IRepository<Car>
+    public partial interface ICarRepository : IRepository<Car>
     {
         /// <summary>
         /// Sets the price of the car with this id; unknown ids change nothing.

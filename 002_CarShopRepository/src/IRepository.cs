@@ -2,7 +2,7 @@ using System.Linq;
 
 namespace CarShop.Repository
 {
-    public interface IRepository<T> where T: class
+    public partial interface IRepository<T> where T: class
     {//metode opstiu tipa
         T GetOne(int id);
         /// <summary>

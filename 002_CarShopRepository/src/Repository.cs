@@ -5,11 +5,14 @@ using System.Linq.Expressions;
 
 namespace CarShop.Repository
 {
-    public abstract class Repository<T> : IRepository<T> where T: class
+    public abstract partial class Repository<T> : IRepository<T> where T: class
     {
         protected DbContext ctx;
 
-        public abstract T GetOne(int id);
+        protected Repository(DbContext ctx)
+        {
+            this.ctx = ctx;
+        }
 
         /// <summary>
         /// The set is returned unexecuted, so callers' filters become part of the database query

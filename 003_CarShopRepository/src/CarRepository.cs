@@ -2,7 +2,7 @@ using CarShop.Data;
 
 namespace CarShop.Repository
 {
-    public class CarRepository : Repository<Car>, ICarRepository
+    public partial class CarRepository : Repository<Car>, ICarRepository
     {
         /// <summary>
         /// The car from Find is tracked, so these assignments reach the database only when the
@@ -13,8 +13,8 @@ namespace CarShop.Repository
             var car = GetOne(id);
             if (car == null) return false;
 
-            car.Brand = brand;
-            car.ModelName = modelName;
+            car.Brand = brand.Name;
+            car.Model = modelName;
             car.Price = price;
             
             return true;

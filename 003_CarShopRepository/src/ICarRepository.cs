@@ -2,7 +2,7 @@ using CarShop.Data;
 
 namespace CarShop.Repository
 {
-    public interface ICarRepository : IRepository<Car>
+    public partial interface ICarRepository : IRepository<Car>
     {
         /// <summary>
         /// Returns false when no car has this id.

@@ -2,12 +2,8 @@ using System.Linq;
 
 namespace CarShop.Repository
 {
-    public interface IRepository<T> where T : class
+    public partial interface IRepository<T> where T : class
     {
-        public T GetOne(int id);
-
-        public IQueryable<T> GetAll();
-
         public void Insert(T entity);
 
         /// <summary>

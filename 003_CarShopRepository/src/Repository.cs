@@ -4,16 +4,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace CarShop.Repository
 {
-    public abstract class Repository<T> : IRepository<T> where T : class
+    public abstract partial class Repository<T> : IRepository<T> where T : class
     {
-        protected DbContext ctx;
-
-        public IQueryable<T> GetAll()
-        {
-            return ctx.Set<T>();
-        }
-
-        public T GetOne(int id)
+        public virtual T GetOne(int id)
         {
             // Find matches on the primary key, checks tracked entities before querying, and yields
             // null when absent.
