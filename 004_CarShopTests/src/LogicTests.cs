@@ -52,7 +52,7 @@ namespace CarShop.Tests
             List<Car> result = new List<Car>();
 
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 1; i++)
             {
                 result.Add(car);
             }
