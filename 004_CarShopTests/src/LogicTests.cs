@@ -6,7 +6,7 @@ using NUnit.Framework;
 namespace CarShop.Tests
 {
     /// <summary>
-    /// Each test opens its own CarShopDbContext and deletes only the cars it added. Other rows
+    /// Each test opens its own CarShopDbContext and deletes only the rows it added. Other rows
     /// already in the database are counted by the queries.
     /// </summary>
     [TestFixture]
@@ -26,8 +26,8 @@ namespace CarShop.Tests
                 Horsepower = 1
             };
 
-            // The context is used only inside this method. It is not disposed here.
-            var db = new CarShopDbContext();
+            // The context is used only inside this method and is disposed when it ends.
+            using var db = new CarShopDbContext();
 
             db.Cars.Add(car);
             // Saving right away writes this car before the query below runs, so the database
@@ -63,19 +63,23 @@ namespace CarShop.Tests
                 .Cars
                 .Where(c => c.Brand == car.Brand);
 
-            Assert.AreEqual(result.Count, all.Count());
-
-            // These removals run only if the assertion above passes. A failed Assert throws and
-            // skips this cleanup.
-            db.Cars.Remove(car);
-            db.Cars.Remove(car2);
-            db.SaveChanges();
+            try
+            {
+                Assert.AreEqual(result.Count, all.Count());
+            }
+            finally
+            {
+                // These removals run even when the assertion above fails.
+                db.Cars.Remove(car);
+                db.Cars.Remove(car2);
+                db.SaveChanges();
+            }
         }
 
         [Test]
         public void TestBrandAdd()
         {
-            var db = new CarShopDbContext();
+            using var db = new CarShopDbContext();
 
             var service = new Logic(db);
 
@@ -116,18 +120,23 @@ namespace CarShop.Tests
             var all = db
                 .Cars.ToList();
 
-            Assert.AreEqual(list.Count, all.Count);
-
-            db.Cars.Remove(car);
-            db.Cars.Remove(car2);
-            db.SaveChanges();
+            try
+            {
+                Assert.AreEqual(list.Count, all.Count);
+            }
+            finally
+            {
+                db.Cars.Remove(car);
+                db.Cars.Remove(car2);
+                db.SaveChanges();
+            }
 
         }
 
         [Test]
         public void TestGetAverages()
         {
-            var db = new CarShopDbContext();
+            using var db = new CarShopDbContext();
 
             var service = new Logic(db);
 
@@ -175,18 +184,23 @@ namespace CarShop.Tests
                 .Where(c => c.Year == 1999)
                 .Select(c => c.Horsepower).Average();
 
-            Assert.AreEqual(avg, avg2);
-
-            db.Cars.Remove(car);
-            db.Cars.Remove(car2);
-            db.SaveChanges();
+            try
+            {
+                Assert.AreEqual(avg, avg2);
+            }
+            finally
+            {
+                db.Cars.Remove(car);
+                db.Cars.Remove(car2);
+                db.SaveChanges();
+            }
 
         }
 
         [Test]
         public void TestGetAveragesJoin()
         {
-            var db = new CarShopDbContext();
+            using var db = new CarShopDbContext();
 
             var car = new Car
             {
@@ -261,11 +275,18 @@ namespace CarShop.Tests
                 }).Where(c => c.cus.OwnedCars.First().Year == 1999)
                 .Select(c => c.cus.OwnedCars.First().Horsepower).Average();
 
-            Assert.AreEqual(avg, avg2);
-
-            db.Cars.Remove(car);
-            db.Cars.Remove(car2);
-            db.SaveChanges();
+            try
+            {
+                Assert.AreEqual(avg, avg2);
+            }
+            finally
+            {
+                db.Customers.Remove(customer);
+                db.Customers.Remove(customer2);
+                db.Cars.Remove(car);
+                db.Cars.Remove(car2);
+                db.SaveChanges();
+            }
 
 
         }
