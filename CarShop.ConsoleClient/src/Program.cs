@@ -40,15 +40,15 @@ namespace CarShop.ConsoleClient
                 formData.Add("Name", "M5");
                 formData.Add("Price", "120000");
 
-                var response2 = httpClient
+                var postResponse = httpClient
                     .PostAsync(url + "add", new FormUrlEncodedContent(formData))
                     .Result;
-                var response3 = response2.Content.ReadAsStringAsync().Result;
+                var postResult = postResponse.Content.ReadAsStringAsync().Result;
                 // The list is fetched again after the post so the next step reads the Id the
                 // server gave the new car.
                 response = httpClient.GetStringAsync(url + "all").Result;
 
-                Console.WriteLine("ADD: " + response3);
+                Console.WriteLine("ADD: " + postResult);
                 Console.WriteLine("ALL: " + response);
                 Console.ReadLine();
 
@@ -66,13 +66,13 @@ namespace CarShop.ConsoleClient
                 formData.Add("Name", "M5 PLUS");
                 formData.Add("Price", "150000");
 
-                response2 = httpClient
+                postResponse = httpClient
                     .PostAsync(url + "mod", new FormUrlEncodedContent(formData))
                     .Result;
-                response3 = response2.Content.ReadAsStringAsync().Result;
+                postResult = postResponse.Content.ReadAsStringAsync().Result;
                 response = httpClient.GetStringAsync(url + "all").Result;
 
-                Console.WriteLine("MOD: " + response3);
+                Console.WriteLine("MOD: " + postResult);
                 Console.WriteLine("ALL: " + response);
                 Console.ReadLine();
 
