@@ -5,7 +5,7 @@ namespace CarShop.Repository
     public interface IBrandRepository : IRepository<Brand>
     {
         /// <summary>
-        /// Adds a brand with the given name and returns an integer result.
+        /// Adds a brand with the given name and returns its id.
         /// </summary>
         int Add(string name);
     }
